@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class NativePoljeMini : MonoBehaviour
+{
+	public MiniGamesEkran miniEkran;
+
+	public NativePoljeMini()
+	{
+	}
+
+	/// <summary>
+	/// The native fields are refilled each time this object becomes active.
+	/// </summary>
+	private void OnEnable()
+	{
+		this.miniEkran.PodesiNativePodatke();
+	}
+}
