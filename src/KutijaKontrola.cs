@@ -22,6 +22,7 @@ public class KutijaKontrola : MonoBehaviour
 	/// </summary>
 	public void PoklonPaoNaZemlju()
 	{
+		base.CancelInvoke();
 		base.GetComponent<Animator>().SetInteger("BrojAnimacijeKutija", 1);
 		base.Invoke("VratiSeUIdle", 1.33f);
 	}
