@@ -22,7 +22,11 @@ public static class Program
 		}
 	}
 
-	private static GameObject Aktivan(string ime) => GameObject.Find(ime) ?? throw new ArgumentException("nema aktivnog objekta " + ime);
+	private static Vector3 Tacka(string ime)
+	{
+		Vector3 p = (GameObject.Find(ime) ?? throw new ArgumentException("nema aktivnog objekta " + ime)).transform.position;
+		return new Vector3(p.x, p.y, 0f);
+	}
 
 	public static void Izvrsi(string linija)
 	{
@@ -35,9 +39,9 @@ public static class Program
 				Svet.Cekaj(decimal.Parse(reci[1], CultureInfo.InvariantCulture));
 				break;
 			case "click":
-				Input.Pritisni(Program.Aktivan(reci[1]).transform.position);
+				Input.Pritisni(Program.Tacka(reci[1]));
 				Svet.Frejm();
-				Input.Pusti(Program.Aktivan(reci[reci.Length - 1]).transform.position);
+				Input.Pusti(Program.Tacka(reci[reci.Length - 1]));
 				Svet.Frejm();
 				break;
 			case "enable":
@@ -72,7 +76,7 @@ public static class Program
 				Console.WriteLine($"{o.name}: sprite {sprite.texture.width}x{sprite.texture.height}");
 			}
 			Animator animator = o.GetComponent<Animator>();
-			if (animator != null)
+			if (animator != null && animator.Parametri.Count > 0)
 			{
 				Console.WriteLine(o.name + ": " + string.Join(", ", animator.Parametri.Select(p => p.Key + " = " + p.Value)));
 			}
