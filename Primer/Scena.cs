@@ -67,5 +67,18 @@ public static class Scena
 		GameObject polje = Scena.Napravi("NativePolje", mini);
 		(ekran.nativeNaslov, ekran.nativePoziv, ekran.nativeOpis, ekran.nativeLogo) = (Scena.Tekst("MiniNaslov", polje), Scena.Tekst("MiniPoziv", polje), Scena.Tekst("MiniOpis", polje), Scena.Slika("MiniLogo", polje));
 		polje.AddComponent<NativePoljeMini>().miniEkran = ekran;
+		GameObject lokalizacija = Scena.Napravi("Lokalizacija", null);
+		lokalizacija.SetActive(false);
+		uniqueLocalizationUI ui = lokalizacija.AddComponent<uniqueLocalizationUI>();
+		(ui.StandardFont, ui.thaiFont, ui.texts) = (new Font("Standardni"), new Font("Tajlandski"), new uniqueLocalizationUI.TextElementList());
+		GameObject pretplata = Scena.Napravi("Pretplata", lokalizacija);
+		pretplata.AddComponent<xmlParserSubscribe>().tekstovi = new[] { Scena.Tekst("PretplataNaslov", pretplata), Scena.Tekst("PretplataOpis", pretplata) };
+		foreach ((string ime, int indeks) in new[] { ("Igraj", 0), ("Podesavanja", 1), ("DnevniPoklon", 105) })
+		{
+			Text tekst = Scena.Tekst(ime, lokalizacija);
+			tekst.transform.localScale = new Vector3(2f, 2f, 1f);
+			ui.texts.Add(new uniqueLocalizationUI.Texts { description = ime, textTransform = tekst.transform, xmlIndex = indeks });
+		}
+		lokalizacija.SetActive(true);
 	}
 }

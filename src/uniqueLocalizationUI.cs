@@ -139,17 +139,17 @@ public class uniqueLocalizationUI : MonoBehaviour
 
 	public void ChangeLanguage(string language)
 	{
+		UnityEngine.Debug.Log("Jezik je : " + language);
+		// Both keys store the same value; the language is saved even if the resource load below
+		// fails.
+		PlayerPrefs.SetString("language", language);
+		PlayerPrefs.SetString("jezik", language);
 		// In every scene except index 1, the subscription texts of the first child follow the
 		// language change too.
 		if (Application.loadedLevel != 1 && base.transform.childCount > 0 && base.transform.GetChild(0).GetComponent<xmlParserSubscribe>() != null)
 		{
 			base.transform.GetChild(0).GetComponent<xmlParserSubscribe>().PromeniJezikSubscribe();
 		}
-		UnityEngine.Debug.Log("Jezik je : " + language);
-		// Both keys store the same value; the language is saved even if the resource load below
-		// fails.
-		PlayerPrefs.SetString("language", language);
-		PlayerPrefs.SetString("jezik", language);
 		// Resources.Load returns null for an unknown name, and then ToString throws.
 		TextAsset textAsset = (TextAsset)Resources.Load(uniqueLocalizationUI.pathToLocalizationFile + language);
 		XmlDocument xmlDocument = new XmlDocument();

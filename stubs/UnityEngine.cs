@@ -2,7 +2,6 @@
 // Svet (the frame loop and the world's reset), Input.Pritisni/Pusti and Animator.Parametri are the stand-in's own.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -119,20 +118,18 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		private bool ukljucen;
-
 		internal bool zapocet;
+
+		internal bool Ukljucen { get; private set; }
 
 		internal void Osvezi()
 		{
-			if (this.ukljucen != this.gameObject.activeInHierarchy)
+			if (this.Ukljucen != this.gameObject.activeInHierarchy)
 			{
-				this.ukljucen = !this.ukljucen;
-				this.Pozovi(this.ukljucen ? "OnEnable" : "OnDisable", null);
+				this.Ukljucen = !this.Ukljucen;
+				this.Pozovi(this.Ukljucen ? "OnEnable" : "OnDisable", null);
 			}
 		}
-
-		internal bool Ukljucen => this.ukljucen;
 
 		internal bool Pozovi(string metod, object vrednost)
 		{
@@ -150,7 +147,7 @@ namespace UnityEngine
 
 	public static class Svet
 	{
-		public const decimal Korak = 0.01m;
+		private const decimal Korak = 0.01m;
 
 		internal static readonly List<GameObject> objekti = new List<GameObject>();
 
