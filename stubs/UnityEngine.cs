@@ -168,12 +168,11 @@ namespace UnityEngine
 		public static void Frejm()
 		{
 			Svet.Vreme += Svet.Korak;
-			var poziv = Svet.pozivi.Where(p => p.Item3 <= Svet.Vreme).OrderBy(p => p.Item3).FirstOrDefault();
-			while (poziv.Item1 != null)
+			(MonoBehaviour, string, decimal) poziv;
+			while ((poziv = Svet.pozivi.Where(p => p.Item3 <= Svet.Vreme).OrderBy(p => p.Item3).FirstOrDefault()).Item1 != null)
 			{
 				Svet.pozivi.Remove(poziv);
 				poziv.Item1.Pozovi(poziv.Item2, null);
-				poziv = Svet.pozivi.Where(p => p.Item3 <= Svet.Vreme).OrderBy(p => p.Item3).FirstOrDefault();
 			}
 			List<MonoBehaviour> ponasanja = Svet.objekti.SelectMany(o => o.Ponasanja(false)).Where(p => p.Ukljucen).ToList();
 			foreach (MonoBehaviour ponasanje in ponasanja.Where(p => !p.zapocet))
