@@ -30,9 +30,11 @@ namespace ArabicSupport
 				int oblika = ArabicFixer.BrojOblika(c);
 				bool prethodni = i > 0 && ArabicFixer.SpajaSeNapred(text[i - 1]);
 				bool sledeci = i + 1 < text.Length && ArabicFixer.SpajaSeNazad(text[i + 1]);
-				if (c == ArabicFixer.Lam && i + 1 < text.Length && ArabicFixer.Alefi.IndexOf(text[i + 1]) >= 0)
+				int alef = i + 1 < text.Length ? ArabicFixer.Alefi.IndexOf(text[i + 1]) : -1;
+				if (c == ArabicFixer.Lam && alef >= 0)
 				{
-					oblikovan.Append((char)(0xFEF5 + 2 * ArabicFixer.Alefi.IndexOf(text[++i]) + (prethodni ? 1 : 0)));
+					oblikovan.Append((char)(0xFEF5 + 2 * alef + (prethodni ? 1 : 0)));
+					i++;
 				}
 				else if (oblika == 0)
 				{

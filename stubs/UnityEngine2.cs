@@ -113,12 +113,12 @@ namespace UnityEngine
 		{
 			Vector3 o = ray.origin;
 			hitInfo = default(RaycastHit);
-			float najblize = maxDistance;
+			float najblize = float.PositiveInfinity;
 			foreach (BoxCollider b in Svet.objekti.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<BoxCollider>()).Where(b => b != null))
 			{
 				Vector3 c = b.transform.position;
 				float d = Math.Max(0f, c.z - b.size.z / 2f - o.z);
-				if (Math.Abs(c.x - o.x) <= b.size.x / 2f && Math.Abs(c.y - o.y) <= b.size.y / 2f && c.z + b.size.z / 2f >= o.z && d <= najblize && (hitInfo.transform == null || d < najblize))
+				if (Math.Abs(c.x - o.x) <= b.size.x / 2f && Math.Abs(c.y - o.y) <= b.size.y / 2f && c.z + b.size.z / 2f >= o.z && d <= maxDistance && d < najblize)
 				{
 					najblize = d;
 					hitInfo.transform = b.transform;
