@@ -247,6 +247,7 @@ public class NativeInterstitialController : MonoBehaviour
 			byte[] data = File.ReadAllBytes(path);
 			Texture2D texture2D = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D.LoadImage(data);
+			NativeInterstitialController.UnistiSliku(this.slikaNative);
 			this.slikaNative.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
 		}
 		// Index 0 is layout 1; dijalozi must hold at least three entries in the order 1, 2, 3.
@@ -271,6 +272,7 @@ public class NativeInterstitialController : MonoBehaviour
 			byte[] data = File.ReadAllBytes(path);
 			Texture2D texture2D = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D.LoadImage(data);
+			NativeInterstitialController.UnistiSliku(this.slikaNatived2);
 			this.slikaNatived2.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
 		}
 		string path2 = Komunikacija.putanjaDoBigImageInterstitial2;
@@ -279,6 +281,7 @@ public class NativeInterstitialController : MonoBehaviour
 			byte[] data2 = File.ReadAllBytes(path2);
 			Texture2D texture2D2 = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D2.LoadImage(data2);
+			NativeInterstitialController.UnistiSliku(this.slikaBigNatived2);
 			this.slikaBigNatived2.sprite = Sprite.Create(texture2D2, new Rect(0f, 0f, (float)texture2D2.width, (float)texture2D2.height), new Vector2(0.5f, 0.5f));
 		}
 		this.dijalozi[1].SetActive(true);
@@ -302,6 +305,7 @@ public class NativeInterstitialController : MonoBehaviour
 			byte[] data = File.ReadAllBytes(path);
 			Texture2D texture2D = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D.LoadImage(data);
+			NativeInterstitialController.UnistiSliku(this.slikaNatived3);
 			this.slikaNatived3.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
 		}
 		string path2 = Komunikacija.putanjaDoBigImageInterstitial3;
@@ -310,9 +314,19 @@ public class NativeInterstitialController : MonoBehaviour
 			byte[] data2 = File.ReadAllBytes(path2);
 			Texture2D texture2D2 = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D2.LoadImage(data2);
+			NativeInterstitialController.UnistiSliku(this.slikaBigNatived3);
 			this.slikaBigNatived3.sprite = Sprite.Create(texture2D2, new Rect(0f, 0f, (float)texture2D2.width, (float)texture2D2.height), new Vector2(0.5f, 0.5f));
 		}
 		this.dijalozi[2].SetActive(true);
+	}
+
+	internal static void UnistiSliku(Image slika)
+	{
+		if (slika.sprite != null)
+		{
+			UnityEngine.Object.Destroy(slika.sprite.texture);
+			UnityEngine.Object.Destroy(slika.sprite);
+		}
 	}
 
 	private void UkljuciX()

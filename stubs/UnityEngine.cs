@@ -10,6 +10,10 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+
+		public static void Destroy(Object obj)
+		{
+		}
 	}
 
 	public class HeaderAttribute : Attribute
