@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class KutijaKontrola : MonoBehaviour
 {
-	public KutijaKontrola()
-	{
-	}
-
 	private void OnEnable()
 	{
 		this.PoklonPaoNaZemlju();
@@ -37,8 +33,7 @@ public class KutijaKontrola : MonoBehaviour
 	{
 		// Range with ints excludes the upper bound, so the shake value is 2, 3 or 4; 5 is kept for
 		// the click clip.
-		int integer = UnityEngine.Random.Range(2, 5);
-		base.GetComponent<Animator>().SetInteger("BrojAnimacijeKutija", integer);
+		base.GetComponent<Animator>().SetInteger("BrojAnimacijeKutija", UnityEngine.Random.Range(2, 5));
 		base.Invoke("VratiSeUIdle", 1.33f);
 	}
 

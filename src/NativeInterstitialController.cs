@@ -58,10 +58,6 @@ public class NativeInterstitialController : MonoBehaviour
 
 	private string pom = string.Empty;
 
-	public NativeInterstitialController()
-	{
-	}
-
 	private static void TestirajImplementaciju()
 	{
 	}

@@ -4,10 +4,6 @@ public class NativePoljeMini : MonoBehaviour
 {
 	public MiniGamesEkran miniEkran;
 
-	public NativePoljeMini()
-	{
-	}
-
 	/// <summary>
 	/// The native fields are refilled each time this object becomes active.
 	/// </summary>

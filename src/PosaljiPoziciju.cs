@@ -9,10 +9,6 @@ public class PosaljiPoziciju : MonoBehaviour
 
 	public Camera hudKamera;
 
-	public PosaljiPoziciju()
-	{
-	}
-
 	private void OnEnable()
 	{
 	}

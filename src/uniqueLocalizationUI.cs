@@ -25,18 +25,11 @@ public class uniqueLocalizationUI : MonoBehaviour
 
 		[HideInInspector]
 		public Vector3 basicPos = new Vector3(0f, 0f, 0f);
-
-		public Texts()
-		{
-		}
 	}
 
 	[Serializable]
 	public class TextElementList : ReorderableArray<uniqueLocalizationUI.Texts>
 	{
-		public TextElementList()
-		{
-		}
 	}
 
 	/// <summary>
@@ -95,10 +88,6 @@ public class uniqueLocalizationUI : MonoBehaviour
 
 	[Reorderable]
 	public uniqueLocalizationUI.TextElementList texts;
-
-	public uniqueLocalizationUI()
-	{
-	}
 
 	private void Start()
 	{
