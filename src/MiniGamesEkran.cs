@@ -28,7 +28,7 @@ public class MiniGamesEkran : MonoBehaviour
 			Texture2D texture2D = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D.LoadImage(data);
 			NativeInterstitialController.UnistiSliku(this.nativeLogo);
-			this.nativeLogo.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
+			this.nativeLogo.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, texture2D.width, texture2D.height), new Vector2(0.5f, 0.5f));
 		}
 	}
 }

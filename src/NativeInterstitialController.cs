@@ -56,7 +56,7 @@ public class NativeInterstitialController : MonoBehaviour
 
 	private float prethodniVolume;
 
-	private string pom = string.Empty;
+	private string pritisnutiObjekat = string.Empty;
 
 	private static void TestirajImplementaciju()
 	{
@@ -69,32 +69,32 @@ public class NativeInterstitialController : MonoBehaviour
 	/// </summary>
 	private void UpaliDostupanDijalog()
 	{
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = false;
-		bool flag4 = true;
+		bool dijalog1Spreman = false;
+		bool dijalog2Spreman = false;
+		bool dijalog3Spreman = false;
+		bool dijalogIzabran = true;
 		if (Komunikacija.imaNativeAdInterstitial)
 		{
-			flag = true;
+			dijalog1Spreman = true;
 		}
 		if (Komunikacija.imaNativeAdInterstitial2 && Komunikacija.imaVelikuSlikuNativeIntersititial2)
 		{
-			flag2 = true;
+			dijalog2Spreman = true;
 		}
 		if (Komunikacija.imaNativeAdInterstitial3 && Komunikacija.imaVelikuSlikuNativeIntersititial3)
 		{
-			flag3 = true;
+			dijalog3Spreman = true;
 		}
-		if (flag && flag2 && flag3)
+		if (dijalog1Spreman && dijalog2Spreman && dijalog3Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial bira jedan od sva 3");
 			// Range(0, 100) gives 0 to 99, so the splits are 33, 33 and 34 out of 100.
-			int num = UnityEngine.Random.Range(0, 100);
-			if (num < 33)
+			int izbor = UnityEngine.Random.Range(0, 100);
+			if (izbor < 33)
 			{
 				this.PodesiDijalog1();
 			}
-			else if (num < 66)
+			else if (izbor < 66)
 			{
 				this.PodesiDijalog2();
 			}
@@ -103,11 +103,11 @@ public class NativeInterstitialController : MonoBehaviour
 				this.PodesiDijalog3();
 			}
 		}
-		else if (flag && flag2)
+		else if (dijalog1Spreman && dijalog2Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial bira jedan od 1 i 2");
-			int num2 = UnityEngine.Random.Range(0, 100);
-			if (num2 < 50)
+			int izbor = UnityEngine.Random.Range(0, 100);
+			if (izbor < 50)
 			{
 				this.PodesiDijalog1();
 			}
@@ -116,11 +116,11 @@ public class NativeInterstitialController : MonoBehaviour
 				this.PodesiDijalog2();
 			}
 		}
-		else if (flag && flag3)
+		else if (dijalog1Spreman && dijalog3Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial bira jedan od 1 i 3");
-			int num3 = UnityEngine.Random.Range(0, 100);
-			if (num3 < 50)
+			int izbor = UnityEngine.Random.Range(0, 100);
+			if (izbor < 50)
 			{
 				this.PodesiDijalog1();
 			}
@@ -129,11 +129,11 @@ public class NativeInterstitialController : MonoBehaviour
 				this.PodesiDijalog3();
 			}
 		}
-		else if (flag2 && flag3)
+		else if (dijalog2Spreman && dijalog3Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial bira jedan od 2 i 3");
-			int num4 = UnityEngine.Random.Range(0, 100);
-			if (num4 < 50)
+			int izbor = UnityEngine.Random.Range(0, 100);
+			if (izbor < 50)
 			{
 				this.PodesiDijalog2();
 			}
@@ -142,17 +142,17 @@ public class NativeInterstitialController : MonoBehaviour
 				this.PodesiDijalog3();
 			}
 		}
-		else if (flag)
+		else if (dijalog1Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial ima samo opciju za prvi dijalog");
 			this.PodesiDijalog1();
 		}
-		else if (flag2)
+		else if (dijalog2Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial ima samo opciju za drugi dijalog");
 			this.PodesiDijalog2();
 		}
-		else if (flag3)
+		else if (dijalog3Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial ima samo opciju za treci dijalog");
 			this.PodesiDijalog3();
@@ -162,9 +162,9 @@ public class NativeInterstitialController : MonoBehaviour
 			UnityEngine.Debug.Log("nativeInterstitial nema nijednu ispravnu opciju");
 			// With no usable layout nothing is shown, and the object turns itself off below, which
 			// runs OnDisable and restores the volume.
-			flag4 = false;
+			dijalogIzabran = false;
 		}
-		if (!flag)
+		if (!dijalog1Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial ponovo ucitava prvi");
 			if (GameObject.Find("Komunikacija") != null)
@@ -172,7 +172,7 @@ public class NativeInterstitialController : MonoBehaviour
 				GameObject.Find("Komunikacija").GetComponent<Komunikacija>().UcitajNoviNativeInterstitialAd();
 			}
 		}
-		if (!flag2)
+		if (!dijalog2Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial ponovo ucitava drugi");
 			if (GameObject.Find("Komunikacija") != null)
@@ -180,7 +180,7 @@ public class NativeInterstitialController : MonoBehaviour
 				GameObject.Find("Komunikacija").GetComponent<Komunikacija>().UcitajNoviNativeInterstitialAd2();
 			}
 		}
-		if (!flag3)
+		if (!dijalog3Spreman)
 		{
 			UnityEngine.Debug.Log("nativeInterstitial ponovo ucitava treci");
 			if (GameObject.Find("Komunikacija") != null)
@@ -189,7 +189,7 @@ public class NativeInterstitialController : MonoBehaviour
 			}
 		}
 		// A view is logged only when a layout was actually shown.
-		if (flag4)
+		if (dijalogIzabran)
 		{
 			if (GameObject.Find("Komunikacija") != null)
 			{
@@ -244,7 +244,7 @@ public class NativeInterstitialController : MonoBehaviour
 			Texture2D texture2D = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D.LoadImage(data);
 			NativeInterstitialController.UnistiSliku(this.slikaNative);
-			this.slikaNative.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
+			this.slikaNative.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, texture2D.width, texture2D.height), new Vector2(0.5f, 0.5f));
 		}
 		// Index 0 is layout 1; dijalozi must hold at least three entries in the order 1, 2, 3.
 		this.dijalozi[0].SetActive(true);
@@ -269,16 +269,16 @@ public class NativeInterstitialController : MonoBehaviour
 			Texture2D texture2D = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D.LoadImage(data);
 			NativeInterstitialController.UnistiSliku(this.slikaNatived2);
-			this.slikaNatived2.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
+			this.slikaNatived2.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, texture2D.width, texture2D.height), new Vector2(0.5f, 0.5f));
 		}
-		string path2 = Komunikacija.putanjaDoBigImageInterstitial2;
-		if (File.Exists(path2))
+		string bigImagePath = Komunikacija.putanjaDoBigImageInterstitial2;
+		if (File.Exists(bigImagePath))
 		{
-			byte[] data2 = File.ReadAllBytes(path2);
-			Texture2D texture2D2 = new Texture2D(2, 2, TextureFormat.ARGB32, false);
-			texture2D2.LoadImage(data2);
+			byte[] bigImageData = File.ReadAllBytes(bigImagePath);
+			Texture2D bigImageTexture = new Texture2D(2, 2, TextureFormat.ARGB32, false);
+			bigImageTexture.LoadImage(bigImageData);
 			NativeInterstitialController.UnistiSliku(this.slikaBigNatived2);
-			this.slikaBigNatived2.sprite = Sprite.Create(texture2D2, new Rect(0f, 0f, (float)texture2D2.width, (float)texture2D2.height), new Vector2(0.5f, 0.5f));
+			this.slikaBigNatived2.sprite = Sprite.Create(bigImageTexture, new Rect(0f, 0f, bigImageTexture.width, bigImageTexture.height), new Vector2(0.5f, 0.5f));
 		}
 		this.dijalozi[1].SetActive(true);
 	}
@@ -302,16 +302,16 @@ public class NativeInterstitialController : MonoBehaviour
 			Texture2D texture2D = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 			texture2D.LoadImage(data);
 			NativeInterstitialController.UnistiSliku(this.slikaNatived3);
-			this.slikaNatived3.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, (float)texture2D.width, (float)texture2D.height), new Vector2(0.5f, 0.5f));
+			this.slikaNatived3.sprite = Sprite.Create(texture2D, new Rect(0f, 0f, texture2D.width, texture2D.height), new Vector2(0.5f, 0.5f));
 		}
-		string path2 = Komunikacija.putanjaDoBigImageInterstitial3;
-		if (File.Exists(path2))
+		string bigImagePath = Komunikacija.putanjaDoBigImageInterstitial3;
+		if (File.Exists(bigImagePath))
 		{
-			byte[] data2 = File.ReadAllBytes(path2);
-			Texture2D texture2D2 = new Texture2D(2, 2, TextureFormat.ARGB32, false);
-			texture2D2.LoadImage(data2);
+			byte[] bigImageData = File.ReadAllBytes(bigImagePath);
+			Texture2D bigImageTexture = new Texture2D(2, 2, TextureFormat.ARGB32, false);
+			bigImageTexture.LoadImage(bigImageData);
 			NativeInterstitialController.UnistiSliku(this.slikaBigNatived3);
-			this.slikaBigNatived3.sprite = Sprite.Create(texture2D2, new Rect(0f, 0f, (float)texture2D2.width, (float)texture2D2.height), new Vector2(0.5f, 0.5f));
+			this.slikaBigNatived3.sprite = Sprite.Create(bigImageTexture, new Rect(0f, 0f, bigImageTexture.width, bigImageTexture.height), new Vector2(0.5f, 0.5f));
 		}
 		this.dijalozi[2].SetActive(true);
 	}
@@ -395,10 +395,10 @@ public class NativeInterstitialController : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string text = this.RaycastFunct2DCamera(Input.mousePosition);
-			if (this.rez2dKamera == text)
+			string pusteniObjekat = this.RaycastFunct2DCamera(Input.mousePosition);
+			if (this.rez2dKamera == pusteniObjekat)
 			{
-				this.KlikNa2DObjekat(text);
+				this.KlikNa2DObjekat(pusteniObjekat);
 			}
 			this.AnimacijaDugmeta(this.rez2dKamera, 1);
 		}
@@ -508,21 +508,21 @@ public class NativeInterstitialController : MonoBehaviour
 		base.gameObject.SetActive(false);
 	}
 
-	private void AnimacijaDugmeta(string arg, int on)
+	private void AnimacijaDugmeta(string imeObjekta, int on)
 	{
 		if (on == 0)
 		{
 			// Keeps the pressed name so the release resets the same object even if the pointer
 			// moved.
-			this.pom = arg;
-			if (GameObject.Find(this.pom) != null && GameObject.Find(this.pom).GetComponent<Animator>() != null)
+			this.pritisnutiObjekat = imeObjekta;
+			if (GameObject.Find(this.pritisnutiObjekat) != null && GameObject.Find(this.pritisnutiObjekat).GetComponent<Animator>() != null)
 			{
-				GameObject.Find(this.pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+				GameObject.Find(this.pritisnutiObjekat).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
 			}
 		}
-		else if (GameObject.Find(this.pom) != null && GameObject.Find(this.pom).GetComponent<Animator>() != null)
+		else if (GameObject.Find(this.pritisnutiObjekat) != null && GameObject.Find(this.pritisnutiObjekat).GetComponent<Animator>() != null)
 		{
-			GameObject.Find(this.pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+			GameObject.Find(this.pritisnutiObjekat).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
 		}
 	}
 
