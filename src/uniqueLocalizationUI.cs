@@ -117,13 +117,13 @@ public class uniqueLocalizationUI : MonoBehaviour
 	/// </summary>
 	public float VratiVelicinu(int index)
 	{
-		string @string = PlayerPrefs.GetString("language", "Engleski");
-		TextAsset textAsset = (TextAsset)Resources.Load(uniqueLocalizationUI.pathToLocalizationFile + @string);
+		string jezik = PlayerPrefs.GetString("language", "Engleski");
+		TextAsset textAsset = (TextAsset)Resources.Load(uniqueLocalizationUI.pathToLocalizationFile + jezik);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.XmlResolver = null;
 		xmlDocument.LoadXml(textAsset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		return float.Parse(firstChild.ChildNodes[index].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+		return float.Parse(firstChild.ChildNodes[index].Attributes[0].Value, CultureInfo.InvariantCulture);
 	}
 
 	public void ChangeLanguage(string language)
@@ -145,8 +145,8 @@ public class uniqueLocalizationUI : MonoBehaviour
 		xmlDocument.XmlResolver = null;
 		xmlDocument.LoadXml(textAsset.ToString());
 		XmlNode firstChild = xmlDocument.FirstChild;
-		string[] array = new string[xmlDocument.FirstChild.ChildNodes.Count];
-		float[] array2 = new float[xmlDocument.FirstChild.ChildNodes.Count];
+		string[] tekstovi = new string[xmlDocument.FirstChild.ChildNodes.Count];
+		float[] velicine = new float[xmlDocument.FirstChild.ChildNodes.Count];
 		// Positions are recaptured on every call, but scales only the first time, because
 		// localScale is multiplied by the language scale below and recapturing would compound it.
 		// With a basic scale of 1 and 1.2 twice, that would give 1.44 instead of 1.2.
@@ -168,20 +168,20 @@ public class uniqueLocalizationUI : MonoBehaviour
 			}
 			this.basicPosAndScalesSet = true;
 		}
-		for (int j = 0; j < array.Length; j++)
+		for (int j = 0; j < tekstovi.Length; j++)
 		{
-			array[j] = firstChild.ChildNodes[j].InnerText;
-			array2[j] = float.Parse(firstChild.ChildNodes[j].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
+			tekstovi[j] = firstChild.ChildNodes[j].InnerText;
+			velicine[j] = float.Parse(firstChild.ChildNodes[j].Attributes[0].Value, CultureInfo.InvariantCulture);
 		}
 		// Entries 104 to 111 have their line breaks turned into spaces, so every file must contain
 		// at least 112 entries or this throws.
 		for (int j = 104; j < 112; j++)
 		{
-			array[j] = array[j].Replace("\n", " ");
+			tekstovi[j] = tekstovi[j].Replace("\n", " ");
 		}
 		for (int i = 0; i < this.texts.Length; i++)
 		{
-			if (!(this.texts[i].textTransform == null))
+			if (this.texts[i].textTransform != null)
 			{
 				if (language == "Tajlandski")
 				{
@@ -192,8 +192,8 @@ public class uniqueLocalizationUI : MonoBehaviour
 					this.texts[i].textTransform.GetComponent<Text>().font = this.StandardFont;
 				}
 				// Each xmlIndex must be smaller than the number of entries in the file.
-				this.texts[i].textTransform.GetComponent<Text>().text = array[this.texts[i].xmlIndex];
-				this.texts[i].textScale = array2[this.texts[i].xmlIndex];
+				this.texts[i].textTransform.GetComponent<Text>().text = tekstovi[this.texts[i].xmlIndex];
+				this.texts[i].textScale = velicine[this.texts[i].xmlIndex];
 				this.texts[i].textTransform.localScale = new Vector3(this.texts[i].basicScale.x * this.texts[i].textScale, this.texts[i].basicScale.y * this.texts[i].textScale, this.texts[i].basicScale.z * this.texts[i].textScale);
 				// Applied after the text and scale are set; ArabicFixer reshapes the text so the
 				// Text component shows Arabic with joined letters in the correct order.
